@@ -1,0 +1,13 @@
+using Microsoft.Extensions.DependencyInjection.Extensions;
+
+namespace Microsoft.Extensions.DependencyInjection
+{
+    public static class ReportEFBuilderExtensions
+    {
+        public static IServiceCollection AddVtReportService(this IServiceCollection services)
+        {
+            services.AddTransient<Evrerel.Core.Report.IReportService, Evrerel.Core.Report.ReportService>();
+            return services;
+        }
+    }
+}
