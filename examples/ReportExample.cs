@@ -1,12 +1,12 @@
 // dotnet run examples/ReportExample.cs -- http://127.0.0.1:5080/ Invoice.frx id=42 month=2026-11
 #:package Microsoft.Extensions.Logging.Console@8.0.1
 #:project ../src/core/Evrerel.CoreST.Report
-using Microsoft.Extensions.Logging;
 using System.Text;
 using Evrerel;
 using Evrerel.Core.Common.Http;
 using Evrerel.Core.Report;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
 
 var services = new ServiceCollection().AddLogging(b => b.AddConsole());
 services.Configure<ReportSetting>(s => s.ReportService = args[0]);
