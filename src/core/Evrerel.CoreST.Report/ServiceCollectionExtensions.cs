@@ -2,7 +2,7 @@ using Microsoft.Extensions.DependencyInjection.Extensions;
 
 namespace Microsoft.Extensions.DependencyInjection
 {
-    public static class ReportEFBuilderExtensions
+    public static class ReportServiceCollectionExtensions
     {
         public static IServiceCollection AddVtReportService(this IServiceCollection services)
         {
